@@ -1,0 +1,7 @@
+namespace DashBoardGenerator
+{
+    public class BuildManager
+    {
+        public Links<Link> Links { get; set; }
+    }
+}
